@@ -1,0 +1,25 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.SceneManagement;
+using UnityEngine;
+
+public class cargarnivel : MonoBehaviour
+{
+    public string nivel;
+    public float duracionv;
+   
+
+    void Update() 
+    {
+    
+        StartCoroutine(LoadScene());
+    }
+
+    IEnumerator LoadScene()
+    {
+        yield return new WaitForSeconds(duracionv);
+        SceneManager.LoadScene(nivel);
+    }
+
+    
+}

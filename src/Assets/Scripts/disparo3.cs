@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class disparo3 : MonoBehaviour
+{
+    public GameObject proyectil;
+    public Transform puntodedisparo;
+    public GameObject disparo;
+    
+    private float tiempoentredisparos;
+    public float empezartiempoentredisparos;
+
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    if(tiempoentredisparos <= 0)
+    {
+        if(Input.GetMouseButton(0)){
+            
+             Instantiate(disparo, puntodedisparo.position, transform.rotation);
+            Instantiate(proyectil, puntodedisparo.position, transform.rotation);
+            tiempoentredisparos = empezartiempoentredisparos;
+        }
+        }else{
+            tiempoentredisparos -= Time.deltaTime;
+        }
+
+    }
+}
