@@ -35,9 +35,9 @@ public static class Escenas
         Boton("Salir").onClick.AddListener(escenas.Salir);
     }
 
-    static Button Boton(string nombre)
+    static Button Boton(string nombre, Transform padre = null)
     {
-        var boton = Objeto(nombre, 0, 0);
+        var boton = Objeto(nombre, 0, 0, padre);
         boton.AddComponent<sonidoBoton>().clip = new AudioClip();
         return boton.AddComponent<Button>();
     }
@@ -87,7 +87,11 @@ public static class Escenas
         fin.AddComponent<GameOver>();
         fin.AddComponent<Animator>();
         fin.AddComponent<GameOverManager>();
-        Objeto("botones", 0, 0, fin.transform).AddComponent<BotonesManager>();
+        var botones = Objeto("botones", 0, 0, fin.transform);
+        botones.AddComponent<BotonesManager>();
+        var escenas = botones.AddComponent<EscenasManager>();
+        Boton("Reintentar", botones.transform).onClick.AddListener(() => escenas.CargaNivel("supervivencia"));
+        Boton("Menu", botones.transform).onClick.AddListener(() => escenas.CargaNivel("menu"));
 
         // Robots: el simple, el que suelta un botiquin y el jefe.
         var bala = Bala<Proyectilenemigosbasicos>("bala robot", p);

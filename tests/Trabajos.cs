@@ -147,6 +147,10 @@ public class PruebasRobots : Prueba
         Pasos(10);
         Assert.Equal(19.6, robot.transform.position.x, 2);
         Assert.True(robot.GetComponent<Animator>().GetBool("moviendose"));
+        // Las teclas del jugador no mueven al robot.
+        Input.vertical = 1;
+        Pasos(10);
+        Assert.Equal(0, robot.transform.position.y, 1);
     }
 
     [Theory]
@@ -293,7 +297,7 @@ public class PruebasEscenario : Prueba
     public void FinDelJuego() // 18
     {
         var lienzo = Buscar("game over").GetComponent<Canvas>();
-        Assert.False(Buscar("botones").activeSelf);
+        Assert.Equal(0, Contar("Reintentar"));
         Assert.False(lienzo.enabled);
         Time.timeScale = 0;
         Jugador.vida = 0;
@@ -301,6 +305,7 @@ public class PruebasEscenario : Prueba
         Assert.True(lienzo.enabled);
         Assert.Equal(1, Time.timeScale);
         Assert.True(Buscar("game over").GetComponent<Animator>().GetBool("muerto"));
+        Assert.Equal(1, Contar("Reintentar"));
     }
 
     [Fact]

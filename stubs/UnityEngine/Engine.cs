@@ -121,7 +121,7 @@ namespace UnityEngine
         }
     }
 
-    public class Transform : Component
+    public class Transform : Component, IEnumerable
     {
         public Vector3 localPosition;
         public Quaternion localRotation = Quaternion.identity;
@@ -162,6 +162,8 @@ namespace UnityEngine
         {
             position = position + rotation * translation;
         }
+
+        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         public void Rotate(Vector3 eulers)
         {

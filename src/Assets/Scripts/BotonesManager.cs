@@ -10,17 +10,16 @@ public class BotonesManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        this.gameObject.SetActive(false);
+        foreach (Transform boton in transform) boton.gameObject.SetActive(false);//oculta los botones, no su objeto, para que Update siga corriendo
     }
 
     // Update is called once per frame
     void Update()
     {
         vida = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerController>().vida;
-        if(vida > 0)
+        if(vida <= 0)
         {
-
+            foreach (Transform boton in transform) boton.gameObject.SetActive(true);
         }
-        this.gameObject.SetActive(true);
     }
 }

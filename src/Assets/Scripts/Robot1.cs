@@ -74,8 +74,8 @@ public class Robot1 : MonoBehaviour
              anim.SetBool("moviendose",false);
          }
 
-     float MoveY = Input.GetAxisRaw("Horizontal");
-        float MoveX = Input.GetAxisRaw("Vertical");
+     float MoveY = 0f;//el robot no se mueve con el teclado del jugador
+        float MoveX = 0f;
 
         Vector2 movInput = new Vector2(MoveY,MoveX);
         

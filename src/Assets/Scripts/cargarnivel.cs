@@ -9,7 +9,7 @@ public class cargarnivel : MonoBehaviour
     public float duracionv;
    
 
-    void Update() 
+    void Start() 
     {
     
         StartCoroutine(LoadScene());
