@@ -87,15 +87,15 @@ void Update()
      private void movimiento()//el jugador si puede moverse pero la animacion de corriendo se adaptara aparte
     {
 
-        float MoveY = Input.GetAxisRaw("Horizontal");
-        float MoveX = Input.GetAxisRaw("Vertical");
+        float MoveX = Input.GetAxisRaw("Horizontal");
+        float MoveY = Input.GetAxisRaw("Vertical");
 
-        Vector2 movInput = new Vector2(MoveY,MoveX);
+        Vector2 movInput = new Vector2(MoveX,MoveY);
         
         moveVelocity = movInput.normalized * speed;
         rb.MovePosition(rb.position + moveVelocity * Time.fixedDeltaTime);
 
-        if(MoveY == 0 & MoveX ==0)
+        if(MoveX == 0 & MoveY ==0)
         {
             anim.SetBool("corriendo",false);
         }else{

@@ -74,15 +74,15 @@ public class Robot1 : MonoBehaviour
              anim.SetBool("moviendose",false);
          }
 
-     float MoveY = 0f;//el robot no se mueve con el teclado del jugador
-        float MoveX = 0f;
+     float MoveX = 0f;//el robot no se mueve con el teclado del jugador
+        float MoveY = 0f;
 
-        Vector2 movInput = new Vector2(MoveY,MoveX);
+        Vector2 movInput = new Vector2(MoveX,MoveY);
         
         moveVelocity = movInput.normalized * speed;
         rb.MovePosition(rb.position + moveVelocity * Time.fixedDeltaTime);
 
-        if(MoveY == 0 & MoveX ==0 && Vector2.Distance(transform.position, player.position) < stopingDistance && Vector2.Distance(transform.position, player.position) > retreatDistance)
+        if(MoveX == 0 & MoveY ==0 && Vector2.Distance(transform.position, player.position) < stopingDistance && Vector2.Distance(transform.position, player.position) > retreatDistance)
         {
             anim.SetBool("moviendose",false);
         }else{
