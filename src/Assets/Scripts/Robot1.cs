@@ -35,13 +35,12 @@ public class Robot1 : MonoBehaviour
 
     void Update()
     {
-        bool d =true;
         if(vida<=0f && !tienedrop)//murio y no tiene drop instanciado
         {
             Instantiate(efectodemuerte, transform.position,Quaternion.identity);//efecto
             ScoreManager.score += scoreValue;
             Destroy(gameObject);//matar
-        }else if(vida<=0f && tienedrop==d){//murio y tiene drop instanciado
+        }else if(vida<=0f && tienedrop){//murio y tiene drop instanciado
             Instantiate(efectodemuerte, transform.position,Quaternion.identity);
             Instantiate(dropeo, transform.position,Quaternion.identity);
             ScoreManager.score += scoreValue;
