@@ -3,11 +3,11 @@ using UnityEngine;
 
 public class EscenasManager : MonoBehaviour
 {
-    public void CargaNivel(string supervivencia)
+    public void CargaNivel(string nivel)
     {
         Debug.Log("Cambiando al Nivel ");
 
-        SceneManager.LoadScene(supervivencia);
+        SceneManager.LoadScene(nivel);
 
 
         Time.timeScale = 1f;
