@@ -17,7 +17,7 @@ public class PlayerController : MonoBehaviour
 
     public GameObject efectodemuerte;
     public bool muerto;
-    private AudioSource sonidofreed;
+    private AudioSource sonidosjugador;
     public AudioClip sonidomuerto;
     public AudioClip sonidorecoger;
     public AudioClip sonidoherido;
@@ -29,7 +29,7 @@ void Start()
  {  
     anim = GetComponent<Animator>(); 
     rb = GetComponent<Rigidbody2D>();
-    sonidofreed = GetComponent<AudioSource>();
+    sonidosjugador = GetComponent<AudioSource>();
   }
 
 // Update is called once per frame
@@ -53,8 +53,8 @@ void Update()
     public void recibirdaño(float daño){ //funcion para recibir daño
         amount=daño;
 
-        sonidofreed.clip = sonidoherido;
-        sonidofreed.Play();
+        sonidosjugador.clip = sonidoherido;
+        sonidosjugador.Play();
         vida = vida - daño;
         
     }
@@ -62,8 +62,8 @@ void Update()
     public void curarse(float curacion){ //funcion para recibir curacion
         amountvida=vida;
 
-        sonidofreed.clip = sonidorecoger;
-        sonidofreed.Play();
+        sonidosjugador.clip = sonidorecoger;
+        sonidosjugador.Play();
         vida = vida + curacion;
         if(vida > 100f)//si la vida es mayor a cien(se se pasara de vida maxima) entonces se pondra en 100 directamente
         {
@@ -74,8 +74,8 @@ void Update()
 
     public void muerte() //funcion para la muerte
     {
-        sonidofreed.clip = sonidomuerto;
-        sonidofreed.Play();
+        sonidosjugador.clip = sonidomuerto;
+        sonidosjugador.Play();
         Destroy(brazo);
         anim.SetTrigger("muerto");
         Instantiate(efectodemuerte, transform.position,Quaternion.identity);
