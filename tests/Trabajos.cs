@@ -3,11 +3,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Una prueba por trabajo de shared/JOBS.md (el numero va en el comentario), y las reglas en que se apoyan.
+// Una prueba por cada cosa que hace el juego, y las reglas en que se apoyan.
 public class PruebasJugador : Prueba
 {
     [Fact]
-    public void MoverEnDiagonal() // 1
+    public void MoverEnDiagonal()
     {
         var animador = Buscar("jugador").GetComponent<Animator>();
         Input.horizontal = Input.vertical = 1;
@@ -21,7 +21,7 @@ public class PruebasJugador : Prueba
     }
 
     [Fact]
-    public void CamaraSigueAlJugador() // 2
+    public void CamaraSigueAlJugador()
     {
         Input.horizontal = 1;
         Pasos(20);
@@ -32,7 +32,7 @@ public class PruebasJugador : Prueba
     }
 
     [Fact]
-    public void ApuntarYArmaEnMano() // 3
+    public void ApuntarYArmaEnMano()
     {
         var brazo = Buscar("brazo");
         Assert.Single(Engine.objects, g => g.name == "pistola" && g.transform.parent == Buscar("mano").transform);
@@ -49,7 +49,7 @@ public class PruebasJugador : Prueba
     }
 
     [Fact]
-    public void HeridoYBarraDeVida() // 10
+    public void HeridoYBarraDeVida()
     {
         Jugador.recibirdaño(30);
         var audio = Buscar("jugador").GetComponent<AudioSource>();
@@ -60,7 +60,7 @@ public class PruebasJugador : Prueba
     }
 
     [Fact]
-    public void MuerteDelJugador() // 11
+    public void MuerteDelJugador()
     {
         Jugador.vida = 0;
         Input.horizontal = 1;
@@ -74,7 +74,7 @@ public class PruebasJugador : Prueba
     }
 
     [Fact]
-    public void CurarseSinPasarDeCien() // 12
+    public void CurarseSinPasarDeCien()
     {
         Jugador.vida = 50;
         Crear("botiquin", 0, 0);
@@ -95,7 +95,7 @@ public class PruebasArmas : Prueba
     [InlineData("pistola", false, 1)]
     [InlineData("doble", false, 2)]
     [InlineData("rafaga", true, 1)]
-    public void Disparar(string arma, bool mantener, int balas) // 4
+    public void Disparar(string arma, bool mantener, int balas)
     {
         Registrar(arma);
         Engine.Load("supervivencia");
@@ -120,7 +120,7 @@ public class PruebasArmas : Prueba
     }
 
     [Fact]
-    public void BalasDelJugador() // 5
+    public void BalasDelJugador()
     {
         var robot = Crear("robot", 5, 0).GetComponent<Robot1>();
         Crear("bala", 2, 0);
@@ -137,7 +137,7 @@ public class PruebasArmas : Prueba
 public class PruebasRobots : Prueba
 {
     [Fact]
-    public void RobotQuietoHastaQueLoHieren() // 6
+    public void RobotQuietoHastaQueLoHieren()
     {
         var robot = Crear("robot", 20, 0);
         Pasos(10);
@@ -165,7 +165,7 @@ public class PruebasRobots : Prueba
     }
 
     [Fact]
-    public void MuerteDelRobotYPuntaje() // 7
+    public void MuerteDelRobotYPuntaje()
     {
         ScoreManager.score = 5;
         Engine.Load("supervivencia");
@@ -182,7 +182,7 @@ public class PruebasRobots : Prueba
     }
 
     [Fact]
-    public void ArmaDelRobot() // 8
+    public void ArmaDelRobot()
     {
         Crear("robot", 20, 0);
         var cerca = Crear("robot", 6, 0);
@@ -197,7 +197,7 @@ public class PruebasRobots : Prueba
     }
 
     [Fact]
-    public void BalasEnemigas() // 9
+    public void BalasEnemigas()
     {
         Crear("bala robot", 2, 0, 180);
         Crear("bala jefe", 0, 3);
@@ -208,7 +208,7 @@ public class PruebasRobots : Prueba
     }
 
     [Fact]
-    public void Oleadas() // 15
+    public void Oleadas()
     {
         Pasos(150);
         var enemigo = Assert.Single(Engine.objects, g => g.tag == "Enemy" && g.activeInHierarchy);
@@ -219,7 +219,7 @@ public class PruebasRobots : Prueba
     }
 
     [Fact]
-    public void AparicionDelJefe() // 16
+    public void AparicionDelJefe()
     {
         Buscar("lugar del jefe").transform.position = new Vector3(6, 0, 0);
         Buscar("aparicion del jefe").transform.position = new Vector3(0, 0, 0);
@@ -242,7 +242,7 @@ public class PruebasRobots : Prueba
 public class PruebasEscenario : Prueba
 {
     [Fact]
-    public void LlaveAbreLaPuerta() // 13
+    public void LlaveAbreLaPuerta()
     {
         Buscar("llave").transform.position = new Vector3(0, 0, 0);
         Pasos(1);
@@ -252,7 +252,7 @@ public class PruebasEscenario : Prueba
     }
 
     [Fact]
-    public void SierraCortaEnCadaToque() // 14
+    public void SierraCortaEnCadaToque()
     {
         var sierra = Buscar("sierra").transform;
         Assert.Equal(6.5, Posicion("hoja").y, 3);
@@ -273,7 +273,7 @@ public class PruebasEscenario : Prueba
     }
 
     [Fact]
-    public void PausaDetieneElTiempo() // 17
+    public void PausaDetieneElTiempo()
     {
         var bala = Crear("bala", 0, 3);
         var lienzo = Buscar("pausa").GetComponent<Canvas>();
@@ -294,7 +294,7 @@ public class PruebasEscenario : Prueba
     }
 
     [Fact]
-    public void FinDelJuego() // 18
+    public void FinDelJuego()
     {
         var lienzo = Buscar("game over").GetComponent<Canvas>();
         Assert.Equal(0, Contar("Reintentar"));
@@ -309,7 +309,7 @@ public class PruebasEscenario : Prueba
     }
 
     [Fact]
-    public void IntroMenuYJugar() // 19
+    public void IntroMenuYJugar()
     {
         Engine.Load("intro");
         Pasos(99);
@@ -325,7 +325,7 @@ public class PruebasEscenario : Prueba
     }
 
     [Fact]
-    public void SalidaAlMenuYSalir() // 19
+    public void SalidaAlMenuYSalir()
     {
         Buscar("salida").transform.position = new Vector3(0, 0, 0);
         Pasos(1);
@@ -338,7 +338,7 @@ public class PruebasEscenario : Prueba
     }
 
     [Fact]
-    public void PiezasGiratorias() // 20
+    public void PiezasGiratorias()
     {
         Pasos(49);
         var campo = Frente(Buscar("campo"));
